@@ -1,0 +1,80 @@
+using System;
+using Microsoft.DirectX.DirectSound;
+using System.Windows.Forms;
+
+namespace DXDSAR
+{
+    public sealed class SoundDevices : IDisposable
+    {
+        private DevicesCollection dc;
+        private DeviceInformation[] di;
+        private Control owner;
+        private Device device;
+
+        #region Properties
+        public Microsoft.DirectX.DirectSound.Device DeviceUsed
+        {
+            get { return device; }
+        }
+
+        public DeviceInformation[] DevicesInfo
+        {
+            get { return di; }
+        }
+
+        #endregion
+
+        public SoundDevices(System.Windows.Forms.Control owner)
+        {
+            this.owner = owner;
+
+            this.dc = new DevicesCollection();
+
+            this.EnumerateDevices();
+
+            // Starts on the default playback device until SetDevice picks another one.
+            this.device = new Device();
+
+            this.device.SetCooperativeLevel(owner, CooperativeLevel.Priority);
+        }
+
+        /// <summary>
+        /// Copies the collection into an array so callers can index devices in enumeration order.
+        /// </summary>
+        private void EnumerateDevices()
+        {
+            this.di = new DeviceInformation[dc.Count];
+
+            int i = 0;
+
+            foreach( DeviceInformation inf in this.dc )
+            {
+                di[i] = inf;
+                i++;
+            }
+        }
+
+        /// <summary>
+        /// Only drops references; the Device itself is not disposed here.
+        /// </summary>
+        public void Dispose()
+        {
+            this.dc = null;
+            this.di = null;
+            this.owner = null;
+        }
+
+        /// <summary>
+        /// Sets the sound device to use when recording audio.
+        /// </summary>
+        /// <param name="deviceInfo">The device information of the desired sound device.</param>
+        public void SetDevice(DeviceInformation deviceInfo)
+        {
+            // The previous Device is replaced without being disposed, and the same Priority level
+            // is reapplied to the new one.
+            this.device = new Device(deviceInfo.DriverGuid);
+
+            this.device.SetCooperativeLevel(owner, CooperativeLevel.Priority);
+        }
+    }
+}
