@@ -5,6 +5,7 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build 001_Diplomka/Pec.csproj
+dotnet build 002_DXDSAR/example/Example.csproj
 export MONO_IOMAP=all LD_PRELOAD="$PWD/001_Diplomka/bin/Debug/net48/libptyioctl.so"
 for project in tests/*/; do
     dotnet build "$project"
