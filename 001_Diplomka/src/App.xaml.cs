@@ -12,6 +12,9 @@ using Windows.UI.Xaml.Data;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Navigation;
+using Windows.Networking.Connectivity;
+using Diplomka.Model;
+using SQLite;
 
 namespace Diplomka
 {
@@ -35,6 +38,31 @@ namespace Diplomka
         public App()
         {
             this.InitializeComponent();
+            this.Suspending += OnSuspending;
+
+            // The local store's tables are created on the first start; later starts keep them.
+            using (var dbConn = new SQLiteConnection(DB_PATH))
+            {
+                dbConn.CreateTable<Ridic>();
+                dbConn.CreateTable<Polozka>();
+                dbConn.CreateTable<Zakaznik>();
+                dbConn.CreateTable<ObjednavkaPolozky>();
+                dbConn.CreateTable<Objednavka>();
+            }
+        }
+
+        /// <summary>
+        /// The signed-in driver, set by the login on MainPage.
+        /// </summary>
+        public static Ridic ridic;
+
+        /// <summary>
+        /// True when the device has internet access, so the server is used instead of the local store.
+        /// </summary>
+        public static bool checkNetworkConnection()
+        {
+            ConnectionProfile profile = NetworkInformation.GetInternetConnectionProfile();
+            return profile != null && profile.GetNetworkConnectivityLevel() == NetworkConnectivityLevel.InternetAccess;
         }
 
         /// <summary>
@@ -44,12 +72,8 @@ namespace Diplomka
         /// <param name="e">Details about the launch request and process.</param>
         protected override void OnLaunched(LaunchActivatedEventArgs e)
         {
-            // The existing content is read before the next line replaces it, so the null check
-            // below sees the previous window content rather than the new empty frame.
+            // On a repeated launch the window already holds the app's frame, which is kept.
             Frame rootFrame = Window.Current.Content as Frame;
-            // This replaces the window content on every launch, so the "already has content"
-            // branch below still works on the old frame but that frame is no longer shown.
-            Window.Current.Content = new Frame();
 
             // Do not repeat app initialization when the Window already has content,
             // just ensure that the window is active

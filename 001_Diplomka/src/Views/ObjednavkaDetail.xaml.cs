@@ -120,7 +120,7 @@ namespace Diplomka.Views
             if (access != BackgroundAccessStatus.Denied)
             {
                 var builder = new BackgroundTaskBuilder();
-                builder.Name = "BackgroundTask";
+                builder.Name = "" + this.id;
                 builder.TaskEntryPoint = typeof(BackgroundTask).FullName;
                 builder.SetTrigger(new LocationTrigger(LocationTriggerType.Geofence));          
                 BackgroundTaskRegistration task = builder.Register();
@@ -181,8 +181,7 @@ namespace Diplomka.Views
         {
             foreach (var task in BackgroundTaskRegistration.AllTasks)
             {
-                // Only tasks named after this order's id are unregistered. The task registered on
-                // navigation is named "BackgroundTask".
+                // Only the task registered for this order, named after its id, is unregistered.
                 if (task.Value.Name == "" + this.id)
                 {
                     task.Value.Unregister(true);
