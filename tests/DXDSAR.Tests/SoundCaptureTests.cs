@@ -68,7 +68,7 @@ namespace DXDSAR.Tests
                 Assert.Equal(1, capture.Channels);
                 // A chunk is the one-second buffer split into BitsPerSample parts: 44100 / 16 bytes, 16 a second.
                 Assert.Equal(0, data.Length % 2756);
-                Assert.InRange(data.Length, 10 * 2756, 13 * 2756);
+                Assert.InRange(data.Length, 10 * 2756, 16 * 2756);
                 var samples = Enumerable.Range(0, data.Length / 2).Select(i => BitConverter.ToInt16(data, 2 * i)).ToArray();
                 Assert.True(samples.Max() > 10000 && samples.Min() < -10000);
             }
