@@ -163,7 +163,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             var legendWidth = legendItems.Count == 0 ? 0 : (int)legendItems.Max(s => g.MeasureString(s.LegendText ?? s.Name, font).Width) + 30;
             var area = ChartAreas.FirstOrDefault() ?? new ChartArea();
             var lineHeight = (int)g.MeasureString("0", font).Height;
-            var plot = Rectangle.FromLTRB(bounds.Left + 60 + lineHeight, top + 6, bounds.Right - 12 - legendWidth, bounds.Bottom - 2 * lineHeight - 10);
+            var plot = Rectangle.FromLTRB(bounds.Left + 72 + lineHeight, top + 6, bounds.Right - 12 - legendWidth, bounds.Bottom - 2 * lineHeight - 10);
             if (plot.Width <= 0 || plot.Height <= 0)
             {
                 return;
