@@ -56,10 +56,7 @@ namespace Microsoft.DirectX.DirectSound
 
         public Device(Guid driverGuid) { }
 
-        public void SetCooperativeLevel(Control owner, CooperativeLevel level)
-        {
-            if (owner == null) throw new ArgumentNullException(nameof(owner));
-        }
+        public void SetCooperativeLevel(Control owner, CooperativeLevel level) { }
 
         public void Dispose() { }
     }
@@ -90,7 +87,6 @@ namespace Microsoft.DirectX.DirectSound
 
         public CaptureBuffer(CaptureBufferDescription description, Capture capture)
         {
-            if (capture == null) throw new ArgumentNullException(nameof(capture));
             format = description.Format;
             buffer = new byte[description.BufferBytes];
         }
