@@ -172,7 +172,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             var values = Series.SelectMany(s => s.Points).Select(p => p.YValue).ToList();
             double min = values.Count == 0 ? 0 : values.Min(), max = values.Count == 0 ? 1 : values.Max();
             if (max - min < 1e-9) { min -= 1; max += 1; }
-            var count = Math.Max(2, Series.Max(s => (int?)s.Points.Count) ?? 0);
+            var longest = Series.OrderByDescending(s => s.Points.Count).FirstOrDefault();
+            var count = Math.Max(2, longest?.Points.Count ?? 0);
             Func<int, float> x = i => plot.Left + plot.Width * i / (float)(count - 1);
             Func<double, float> y = v => (float)(plot.Bottom - plot.Height * (v - min) / (max - min));
 
@@ -185,7 +186,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
             g.DrawRectangle(Pens.Black, plot);
 
-            var longest = Series.OrderByDescending(s => s.Points.Count).FirstOrDefault();
             if (longest != null && longest.Points.Count > 0)
             {
                 foreach (var i in new[] { 0, longest.Points.Count / 2, longest.Points.Count - 1 }.Distinct())

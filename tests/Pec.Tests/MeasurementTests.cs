@@ -39,8 +39,8 @@ namespace Pec.Tests
             PecWindow.Run(window =>
             {
                 var folder = StartRun(window, "sampleTempRadio", 100000);
-                Assert.True(window.WaitFor(() => window.Get<Chart>("chartPower").Series["Výkon"].Points.Count >= 3));
-                Assert.Equal(window.Get<Chart>("chartTemp").Series["Teplota 1"].Points.Count, window.Get<Chart>("chartPowerSum").Series[0].Points.Count);
+                // Each logged second adds a point to all three charts, one Invoke after another.
+                Assert.True(window.WaitFor(() => new[] { "chartPower", "chartPowerSum", "chartTemp" }.All(c => window.Get<Chart>(c).Series.All(s => s.Points.Count >= 3))));
                 Assert.Equal(230, double.Parse(window.Get<TextBox>("voltageVal").Text), 1);
                 window.Form.Close();
 
@@ -115,7 +115,7 @@ namespace Pec.Tests
                 window.Get<TextBox>("textBoxFilePath").Text = folder;
                 window.Click("monitoringStart");
                 Assert.False(window.Get<Button>("startBtn").Enabled);
-                Assert.True(window.WaitFor(() => window.Get<Chart>("chartTemp").Series["Teplota 2"].Points.Count >= 2));
+                Assert.True(window.WaitFor(() => window.Get<Chart>("chartTemp").Series["Teplota 2"].Points.Count >= 3));
                 Assert.Equal(5, double.Parse(window.Get<TextBox>("currentVal").Text), 2);
 
                 window.Click("monitoringStop");
