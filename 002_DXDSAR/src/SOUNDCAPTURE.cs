@@ -4,6 +4,7 @@ using System.Linq;
 using Microsoft.DirectX;
 using Microsoft.DirectX.DirectSound;
 using System.Threading;
+using System.Runtime.CompilerServices;
 
 
 namespace DXDSAR
@@ -116,7 +117,7 @@ namespace DXDSAR
             this.waveFormat.FormatTag = WaveFormatTag.Pcm;
 
             // This is calculated in a way such that the
-            // buffer holds exactly one second of audio data
+            // buffer holds one second of audio data
             this.waveFormat.BlockAlign =
                 (short)(this.waveFormat.Channels *
                 (this.waveFormat.BitsPerSample / 8));
@@ -130,8 +131,11 @@ namespace DXDSAR
 
             //do not use this.waveFormat.AverageBytesPerSecond/8; 
             //I know it is correct
+            //Cut to a whole number of the BitsPerSample chunks that
+            //RecordSoundData reads, so no byte of it is left unread
             this.captureBufferDesc.BufferBytes =
-                this.waveFormat.AverageBytesPerSecond;
+                this.waveFormat.AverageBytesPerSecond /
+                this.waveFormat.BitsPerSample * this.waveFormat.BitsPerSample;
 
             this.captureBufferDesc.ControlEffects = false;
 
@@ -170,7 +174,7 @@ namespace DXDSAR
             this.waveFormat.FormatTag = WaveFormatTag.Pcm;
 
             // This is calculated in a way such that the
-            // buffer holds exactly one second of audio data 
+            // buffer holds one second of audio data 
             this.waveFormat.BlockAlign =
                 (short)(this.waveFormat.Channels *
                 (this.waveFormat.BitsPerSample / 8));
@@ -183,8 +187,11 @@ namespace DXDSAR
 
             //do not use this.waveFormat.AverageBytesPerSecond/8; 
             //I know it is correct
+            //Cut to a whole number of the BitsPerSample chunks that
+            //RecordSoundData reads, so no byte of it is left unread
             this.captureBufferDesc.BufferBytes =
-                this.waveFormat.AverageBytesPerSecond;
+                this.waveFormat.AverageBytesPerSecond /
+                this.waveFormat.BitsPerSample * this.waveFormat.BitsPerSample;
 
             this.captureBufferDesc.ControlEffects = false;
 
@@ -222,6 +229,8 @@ namespace DXDSAR
                 this.OnWavComplete(this, e);
         }
 
+        // The notify thread and StopRecording both read chunks, one at a time.
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void RecordSoundData()
         {
             // Chunk size is the buffer divided into BitsPerSample parts: 176400 / 16 gives 11025
@@ -240,7 +249,7 @@ namespace DXDSAR
             readPosition += amtOfData;
 
             // readPosition = 0 once you reached end of buffer
-            if( !(this.readPosition < this.waveFormat.AverageBytesPerSecond - 1) )
+            if( !(this.readPosition < this.captureBufferDesc.BufferBytes) )
             {
                 this.readPosition = 0;
             }
@@ -293,9 +302,10 @@ namespace DXDSAR
                     notifyEventHandle;
             }
 
-            // Create the event thread
+            // Create the event thread; it keeps no process from exiting
             this.notifyThread =
                 new Thread(new ThreadStart(NotifyThreadWait));
+            this.notifyThread.IsBackground = true;
 
             // Attach the notify positions used to the capture buffer
             this.notify = new Notify(captureBuffer);
@@ -424,10 +434,9 @@ namespace DXDSAR
                 this.waveFormat.BlockAlign,
                 this.waveFormat.BitsPerSample,
                 this.GetSoundData());
-            // The write result is ignored, so OnWavComplete fires even when saving failed.
-            this.wfw.WriteSoundToWaveFile();
-
-            this.OnWavFileComplete(EventArgs.Empty);
+            // OnWavComplete fires only when the file was saved.
+            if( this.wfw.WriteSoundToWaveFile() )
+                this.OnWavFileComplete(EventArgs.Empty);
         }
     }
 }

@@ -55,10 +55,16 @@ namespace DXDSAR
         }
 
         /// <summary>
-        /// Only drops references; the Device itself is not disposed here.
+        /// Disposes the Device in use and drops the references.
         /// </summary>
         public void Dispose()
         {
+            if( this.device != null )
+            {
+                this.device.Dispose();
+                this.device = null;
+            }
+
             this.dc = null;
             this.di = null;
             this.owner = null;
@@ -70,8 +76,9 @@ namespace DXDSAR
         /// <param name="deviceInfo">The device information of the desired sound device.</param>
         public void SetDevice(DeviceInformation deviceInfo)
         {
-            // The previous Device is replaced without being disposed, and the same Priority level
-            // is reapplied to the new one.
+            // The previous Device is disposed and replaced, and the same Priority level is
+            // reapplied to the new one.
+            this.device.Dispose();
             this.device = new Device(deviceInfo.DriverGuid);
 
             this.device.SetCooperativeLevel(owner, CooperativeLevel.Priority);

@@ -37,8 +37,8 @@ namespace DXDSAR
         }
 
         /// <summary>
-        /// Returns false if opening or writing the file throws; a null data array throws before the
-        /// try and is not caught.
+        /// Returns false, with the file closed, if opening or writing the file throws; a null data
+        /// array throws before the try and is not caught.
         /// </summary>
         public bool WriteSoundToWaveFile()
         {
@@ -67,10 +67,11 @@ namespace DXDSAR
             ms.Write(m.GetBytes("data"), 0, 4);
             ms.Write(BitConverter.GetBytes(dataSize), 0, 4);
 
+            FileStream fs = null;
             try
             {
                 // FileMode.Create overwrites any existing file of the same name.
-                FileStream fs = new FileStream(this.fileName, FileMode.Create);
+                fs = new FileStream(this.fileName, FileMode.Create);
                 fs.Write(soundData, 0, soundData.Length);
                 fs.Write(this.data, 0, dataSize);
                 fs.Close();
@@ -81,6 +82,7 @@ namespace DXDSAR
             }
             catch (Exception)
             {
+                if( fs != null ) fs.Close();
                 return false;
             }
         }

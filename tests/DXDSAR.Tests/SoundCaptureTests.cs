@@ -52,6 +52,10 @@ namespace DXDSAR.Tests
                     Assert.Equal(data.Length, reader.ReadInt32());
                     Assert.Equal(data, reader.ReadBytes(data.Length + 1));
                 }
+
+                // A file that can't be written is not reported as saved.
+                capture.WriteWaveFile(path.Replace(".wav", @"\missing.wav"));
+                Assert.Equal(1, completed);
             }
         }
 
@@ -61,16 +65,23 @@ namespace DXDSAR.Tests
             using (var capture = new SoundCapture(22050, 16, 1))
             {
                 Assert.Empty(capture.GetSoundData());
-                var data = Record(capture, 700);
+                var data = Record(capture, 1300);
 
                 Assert.Equal(22050, capture.SamplingRate);
                 Assert.Equal(16, capture.Bit);
                 Assert.Equal(1, capture.Channels);
                 // A chunk is the one-second buffer split into BitsPerSample parts: 44100 / 16 bytes, 16 a second.
                 Assert.Equal(0, data.Length % 2756);
-                Assert.InRange(data.Length, 10 * 2756, 16 * 2756);
+                Assert.InRange(data.Length, 19 * 2756, 25 * 2756);
                 var samples = Enumerable.Range(0, data.Length / 2).Select(i => BitConverter.ToInt16(data, 2 * i)).ToArray();
                 Assert.True(samples.Max() > 10000 && samples.Min() < -10000);
+                // The 440 Hz tone goes on without a gap or a repeat across the buffer's wrap: each sample
+                // of a sine follows from the two before it. The chunk read at the stop is left out.
+                var step = 2 * Math.Cos(2 * Math.PI * 440 / 22050);
+                for (var i = 2; i < samples.Length - 2756 / 2; i++)
+                {
+                    Assert.InRange(samples[i] - step * samples[i - 1] + samples[i - 2], -3, 3);
+                }
             }
         }
 
