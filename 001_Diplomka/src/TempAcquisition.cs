@@ -38,13 +38,17 @@ namespace Diplomka
                 Console.WriteLine("Sent: S1");
 
                 Stopwatch watch = Stopwatch.StartNew();
+                // A line whose end never comes is waited for no longer than the device itself.
+                ComPort.ReadTimeout = 3000;
                  // The device counts as responding once any line longer than 10 characters
                  // arrives. Shorter lines are ignored and the loop keeps polling.
                  do
                  {
                      if (ComPort.BytesToRead > 0)
                      {
-                         string vstup = ComPort.ReadLine();
+                         string vstup;
+                         try { vstup = ComPort.ReadLine(); }
+                         catch (TimeoutException) { break; }
                          
                          if (vstup.Length > 10)
                          {
@@ -58,11 +62,17 @@ namespace Diplomka
                 Console.WriteLine("Chyba: Překročen čas na připojení k přístroji ALMEMO. Zkontrolujte nastavení portu.");
                 return false;
             }
-            catch (IOException)
+            // A port that another application holds is refused with UnauthorizedAccessException.
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
             {
                 MessageBox.Show("Chyba: \nCOM port se nepodařilo otevřít. Zkontrolujte nastavení portu.");
                 Console.WriteLine("Chyba: COM port se nepodařilo otevřít. Zkontrolujte nastavení portu.");
                 return false;
+            }
+            finally
+            {
+                // The measurement's readings keep waiting for their whole line.
+                ComPort.ReadTimeout = SerialPort.InfiniteTimeout;
             }
         }
     }

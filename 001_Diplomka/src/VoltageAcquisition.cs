@@ -24,15 +24,16 @@ namespace Diplomka
 
             // Two scan slots (0 and 1) form a list of length 2, so samples arrive interleaved:
             // slot 0, slot 1, slot 0, and so on.
-            if (!ResolveError(TediaDaq01.Td_Config_Acquisition(Handle, first_channel, first_range, 0, 2))) { return false; }
-            if (!ResolveError(TediaDaq01.Td_Config_Acquisition(Handle, last_channel, last_range, 1, 2))) { return false; }
+            // A failed setting closes the driver again, as killConnection only closes a ready card.
+            if (!ResolveError(TediaDaq01.Td_Config_Acquisition(Handle, first_channel, first_range, 0, 2))) { TediaDaq01.Td_Close_Driver(Handle); return false; }
+            if (!ResolveError(TediaDaq01.Td_Config_Acquisition(Handle, last_channel, last_range, 1, 2))) { TediaDaq01.Td_Close_Driver(Handle); return false; }
 
 
             // 10000 Hz is requested. The driver may write back a different frequency, and the
             // period is derived from it.
             double frequency = 10000; //Hz
             double period = 0;
-            if (!ResolveError(TediaDaq01.Td_Config_Timing_Acquisition(Handle, ref frequency, ref period))) { return false; }
+            if (!ResolveError(TediaDaq01.Td_Config_Timing_Acquisition(Handle, ref frequency, ref period))) { TediaDaq01.Td_Close_Driver(Handle); return false; }
 
             // start, stop and killConnection call the driver only when this flag is true.
             initReady = true;

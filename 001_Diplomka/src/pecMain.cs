@@ -22,6 +22,7 @@ namespace Diplomka
         string txtFile, csvFile, measurementType = "sampleTempRadio";
         bool monitoring;
         int limitVal;
+        readonly object logFileLock = new object();
 
         public delegate void setPowerSumChartData(double value);
         public delegate void setPowerChartData(double value);
@@ -296,10 +297,10 @@ namespace Diplomka
 
 
             // A run or monitoring stop clears initReady, so the card is initialised again here
-            // before the next start.
+            // before the next start, with the alias read on the UI thread.
             if (!VoltageAcquisition.initReady)
             {
-                VoltageAcquisition.init(textBoxAlias.Text);
+                VoltageAcquisition.init((string)Invoke(new Func<string>(() => textBoxAlias.Text)));
             }
             VoltageAcquisition.start();
             // startTime is set only after acquisition starts. Elapsed times on the charts, on
@@ -416,16 +417,16 @@ namespace Diplomka
             uiUpdate.setPowerChartData(power);
             uiUpdate.setTempChartData(temp1, temp2);
 
-            // The second value shown is power / 3600, which is one second of the current window's
-            // power in Wh and not the running total. powerSum is what goes to the chart and the
-            // files.
-            uiUpdate.setMeasuredValues(power, power * 1 / 3600, voltage, current);
+            // The E box shows the running total powerSum in Wh; the chart and the files keep kWh.
+            uiUpdate.setMeasuredValues(power, powerSum * 1000, voltage, current);
             Console.WriteLine(power);
             Console.WriteLine(voltage);
             Console.WriteLine(current);
             Console.WriteLine("===========");
+            // Logging threads of seconds that overlap write their rows one after another.
             if (!monitoring)
             {
+                lock (logFileLock)
                 using (StreamWriter sw = new StreamWriter(txtFile, true))
                 {
                     sw.WriteLine(dt.ToString("dd.MM.yyyy HH:mm:ss") + "; " + elapsedDateTime.ToString("HH:mm:ss") + "; " + voltage.ToString() + "; " + current.ToString() + "; " + power.ToString() + "; " + powerSum.ToString() + "; " + temp1.ToString() + "; " + temp2.ToString() + ";");
@@ -445,6 +446,7 @@ namespace Diplomka
                 {
                     HasHeaderRecord = false
                 };
+                lock (logFileLock)
                 using (var stream = File.Open(csvFile, FileMode.Append))
                 {
                     using (var streamWriter = new StreamWriter(stream))

@@ -1,3 +1,7 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -5,6 +9,12 @@ namespace Pec.Tests
 {
     public class InitTests
     {
+        [DllImport("libc")] private static extern int posix_openpt(int flags);
+        [DllImport("libc")] private static extern int grantpt(int fd);
+        [DllImport("libc")] private static extern int unlockpt(int fd);
+        [DllImport("libc")] private static extern IntPtr ptsname(int fd);
+        [DllImport("libc")] private static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
+
         [Fact]
         public void InitialisingOpensCardAndLoggerAndTurnsOnStart()
         {
@@ -34,6 +44,32 @@ namespace Pec.Tests
                 Assert.Equal("Neaktivní", window.Get<TextBox>("textBoxAlmemoState").Text);
                 Assert.False(window.Get<Button>("startBtn").Enabled);
                 Assert.False(window.Get<Button>("monitoringStart").Enabled);
+            });
+        }
+
+        [Fact]
+        public void InitialisingGivesUpOnALoggerLineWithoutItsEnd()
+        {
+            // A logger on a pseudo-terminal that starts its line after a second and ends it only after eight.
+            var logger = posix_openpt(2 | 0x100);
+            grantpt(logger);
+            unlockpt(logger);
+            var port = Marshal.PtrToStringAnsi(ptsname(logger));
+            new Thread(() =>
+            {
+                foreach (var part in new[] { "12:00:00  00: +0020.0", "  C\r\n" })
+                {
+                    Thread.Sleep(part.Length > 10 ? 1000 : 7000);
+                    var bytes = Encoding.ASCII.GetBytes(part);
+                    write(logger, bytes, (IntPtr)bytes.Length);
+                }
+            }) { IsBackground = true }.Start();
+
+            PecWindow.Run(window =>
+            {
+                window.Initialise(port: port);
+                Assert.Contains("Překročen čas na připojení k přístroji ALMEMO", Assert.Single(window.Messages));
+                Assert.Equal("Neaktivní", window.Get<TextBox>("textBoxAlmemoState").Text);
             });
         }
     }

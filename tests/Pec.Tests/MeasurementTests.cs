@@ -42,6 +42,8 @@ namespace Pec.Tests
                 // Each logged second adds a point to all three charts, one Invoke after another.
                 Assert.True(window.WaitFor(() => new[] { "chartPower", "chartPowerSum", "chartTemp" }.All(c => window.Get<Chart>(c).Series.All(s => s.Points.Count >= 3))));
                 Assert.Equal(230, double.Parse(window.Get<TextBox>("voltageVal").Text), 1);
+                // The E box sums the seconds, in Wh.
+                Assert.True(window.WaitFor(() => double.Parse(window.Get<TextBox>("powerSumVal").Text) > 1.5 * 1150 / 3600));
                 window.Form.Close();
 
                 var txt = File.ReadAllLines(Directory.GetFiles(folder, "*.txt").Single());
@@ -64,6 +66,19 @@ namespace Pec.Tests
                 // Each second adds 1150 Ws, in kWh.
                 Assert.Equal(2 * rows[1][1], rows[2][1], 9);
                 Assert.Equal(1150.0 / 3600 / 1000, rows[1][1], 6);
+            });
+        }
+
+        [Fact]
+        public void SecondsLoggedAtOnceAreAllWritten()
+        {
+            PecWindow.Run(window =>
+            {
+                var folder = StartRun(window, "sampleTempRadio", 100000);
+                // The busy window holds the run's first seconds back; then they are logged at once.
+                System.Threading.Thread.Sleep(4000);
+                Assert.True(window.WaitFor(() => window.Get<Chart>("chartPower").Series["Výkon"].Points.Count >= 5));
+                Assert.True(window.WaitFor(() => File.ReadAllLines(Directory.GetFiles(folder, "*.csv").Single()).Length >= 2 + 5, 700));
             });
         }
 
