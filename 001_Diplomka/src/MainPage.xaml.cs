@@ -143,7 +143,7 @@ namespace Diplomka
                    }
                    else if (!result2 && DataExchange.id < 0)
                    { 
-                       errorMessageBox("Omlouváme se ale server není k dispozici, prosím zkuste to později");
+                       await errorMessageBox("Omlouváme se ale server není k dispozici, prosím zkuste to později");
                        return false;
                    }
                    return false;
@@ -167,7 +167,7 @@ namespace Diplomka
 
         }
 
-        public async static void errorMessageBox(string hlaska)
+        public async static Task errorMessageBox(string hlaska)
         {
             var messageDialog = new MessageDialog(hlaska);
             messageDialog.Title = "Chyba";

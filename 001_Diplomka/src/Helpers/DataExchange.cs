@@ -20,7 +20,10 @@ namespace Diplomka.Helpers
             Uri uri = new Uri("https://orders.example/www/vymena-dat/?do=user");
             // Reset first so a failed check never leaves the previous driver's id in place.
             id = 0;
-            dynamic json = await JsonParser.verifyUser(login, password, uri);
+            dynamic json = null;
+            // A server that can't be reached gives no reply, as a refused request does.
+            try { json = await JsonParser.verifyUser(login, password, uri); }
+            catch (HttpRequestException) { }
 
             if (json == null)
             {
@@ -46,7 +49,10 @@ namespace Diplomka.Helpers
             string jsonExportString = JsonParser.parseExport(App.ridic.id);
             HttpClient client = new HttpClient();
 
-            HttpResponseMessage response = await client.PostAsync(uri, new StringContent(jsonExportString, Encoding.UTF8, "application/json"));
+            HttpResponseMessage response;
+            // A server that can't be reached fails the export, so the local orders stay.
+            try { response = await client.PostAsync(uri, new StringContent(jsonExportString, Encoding.UTF8, "application/json")); }
+            catch (HttpRequestException) { return false; }
             
             string responseString = await response.Content.ReadAsStringAsync();
 
@@ -68,11 +74,13 @@ namespace Diplomka.Helpers
             Uri uri = new Uri(URI);
             HttpClient client = new HttpClient();
 
-            HttpResponseMessage response = await client.GetAsync(uri);
+            HttpResponseMessage response;
+            try { response = await client.GetAsync(uri); }
+            catch (HttpRequestException) { return null; }
             string json = await response.Content.ReadAsStringAsync();
 
-            // Returns null when the body is empty or literally null, so callers must check before
-            // use.
+            // Returns null when the server can't be reached or the body is empty or literally
+            // null, so callers must check before use.
             List<Model.ObjednavkaDataJson> objednavky = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Model.ObjednavkaDataJson>>(json);
             return objednavky;
 

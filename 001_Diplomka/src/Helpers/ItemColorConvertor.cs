@@ -18,8 +18,8 @@ namespace Diplomka.Helpers
         public object ConvertBack(object value, System.Type targetType, object parameter, string language)
         {
             // Status 4 gives false; otherwise true only when the value equals the green brush
-            // instance.
-            if ((int) value == 4)
+            // instance, the value the binding hands back.
+            if (value is int && (int) value == 4)
             {
                 return false;
             } 

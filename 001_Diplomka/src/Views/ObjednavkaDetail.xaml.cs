@@ -115,9 +115,9 @@ namespace Diplomka.Views
 
             var access =await BackgroundExecutionManager.RequestAccessAsync();
 
-            // Any status except Denied registers a task. It runs on geofence location events, not
-            // on a timer.
-            if (access != BackgroundAccessStatus.Denied)
+            // Any status except Denied registers a task, unless this order's task is registered
+            // already. It runs on geofence location events, not on a timer.
+            if (access != BackgroundAccessStatus.Denied && !BackgroundTaskRegistration.AllTasks.Values.Any(t => t.Name == "" + this.id))
             {
                 var builder = new BackgroundTaskBuilder();
                 builder.Name = "" + this.id;
@@ -171,9 +171,10 @@ namespace Diplomka.Views
             var geocircle = new Geocircle(potision, 750);
             var intrest = MonitoredGeofenceStates.Exited | MonitoredGeofenceStates.Entered;
             // Single use, so the fence is dropped after its first report. A state must hold for 10
-            // seconds before it is reported.
+            // seconds before it is reported. A fence this order already has is kept.
             var geofence = new Geofence(geofenceId, geocircle, intrest, true, TimeSpan.FromSeconds(10));
-            geofence_monitor.Geofences.Add(geofence);
+            if (geofence_monitor.Geofences.All(jinyGeofence))
+                geofence_monitor.Geofences.Add(geofence);
         }
 
 
@@ -187,6 +188,9 @@ namespace Diplomka.Views
                     task.Value.Unregister(true);
                 }
             }
+            // The order's fence goes with its task.
+            foreach (var fence in GeofenceMonitor.Current.Geofences.Where(x => !jinyGeofence(x)).ToList())
+                GeofenceMonitor.Current.Geofences.Remove(fence);
             // Status 5 is written together with the current time as the delivery time.
             Objednavka pomObj = new Objednavka(this.obj.id, this.obj.user.id, 5, this.obj.ridici_id, this.obj.poznamka, this.obj.poradi, this.obj.create_time, DateTime.Now);
             DatabaseContext.UpdateObjednavka(pomObj);

@@ -78,14 +78,19 @@ namespace Diplomka.Views
             Geoposition geoposition = null;
 
             //Ziskani bodu souradnic
-            geoposition = await geoloc.GetGeopositionAsync(
-                        maximumAge: TimeSpan.FromMinutes(1),
-                        timeout: TimeSpan.FromSeconds(10)
-                        );
+            try
+            {
+                geoposition = await geoloc.GetGeopositionAsync(
+                            maximumAge: TimeSpan.FromMinutes(1),
+                            timeout: TimeSpan.FromSeconds(10)
+                            );
+            }
+            // Location off, refused or without a fix in time: no route, and the dialog below.
+            catch (Exception) { }
             // GetGeopositionAsync accepts a fix up to one minute old and waits at most ten
             // seconds, so the driver's point may lag behind the real position by up to a minute of
             // driving.
-            Geopoint ridic = geoposition.Coordinate.Point;
+            Geopoint ridic = geoposition?.Coordinate.Point;
 
             //Parsovani ziskaneho formatu desetinneho udaje z .lng a .lat na cislo.
             NumberFormatInfo en = new NumberFormatInfo();
@@ -104,13 +109,13 @@ namespace Diplomka.Views
             Geopoint zakaznik = new Geopoint(stopa2);
 
             //trasa
-            MapRouteFinderResult routeResult =
+            MapRouteFinderResult routeResult = ridic == null ? null :
                                     await MapRouteFinder.GetDrivingRouteAsync(
                                     ridic,
                                     zakaznik );
-            // Any status other than Success, including no route between the points, goes to the
-            // dialog branch and draws nothing on the map.
-            if (routeResult.Status == MapRouteFinderStatus.Success)
+            // Any status other than Success, including no route between the points or no position,
+            // goes to the dialog branch and draws nothing on the map.
+            if (routeResult?.Status == MapRouteFinderStatus.Success)
             {
                 // nakresleni trasy
                 MapRouteView viewOfRoute = new Windows.UI.Xaml.Controls.Maps.MapRouteView(routeResult.Route);

@@ -127,9 +127,9 @@ namespace Diplomka.Views
         private async Task<bool> importData()
         {
             List<ObjednavkaDataJson> list = await DataExchange.getObjednavky(App.ridic.id);
-            // An empty server list saves nothing and returns false, leaving the local database
-            // unchanged.
-            if (list.Count > 0)
+            // An empty or missing server list saves nothing and returns false, leaving the local
+            // database unchanged.
+            if (list != null && list.Count > 0)
             {
                 JsonParser.parseAndSaveImport(list);
                 return true;
@@ -143,7 +143,7 @@ namespace Diplomka.Views
             // The ms-drive-to URI hands a fixed destination to the system's navigation app; the
             // coordinates use a dot as decimal separator.
             sURL = "ms-drive-to:?destination.latitude=50.033948&" +
-                   "destination.longitude=15.767531  & destination.name=Univerzita Pardubice FEI";
+                   "destination.longitude=15.767531&destination.name=Univerzita Pardubice FEI";
             Uri path = new Uri(sURL);
             await Windows.System.Launcher.LaunchUriAsync(path);
         }
