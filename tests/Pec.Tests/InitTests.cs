@@ -15,6 +15,12 @@ namespace Pec.Tests
         [DllImport("libc")] private static extern IntPtr ptsname(int fd);
         [DllImport("libc")] private static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
 
+        private static void Send(int fd, string text)
+        {
+            var bytes = Encoding.ASCII.GetBytes(text);
+            write(fd, bytes, (IntPtr)bytes.Length);
+        }
+
         [Fact]
         public void InitialisingOpensCardAndLoggerAndTurnsOnStart()
         {
@@ -57,12 +63,10 @@ namespace Pec.Tests
             var port = Marshal.PtrToStringAnsi(ptsname(logger));
             new Thread(() =>
             {
-                foreach (var part in new[] { "12:00:00  00: +0020.0", "  C\r\n" })
-                {
-                    Thread.Sleep(part.Length > 10 ? 1000 : 7000);
-                    var bytes = Encoding.ASCII.GetBytes(part);
-                    write(logger, bytes, (IntPtr)bytes.Length);
-                }
+                Thread.Sleep(1000);
+                Send(logger, "12:00:00  00: +0020.0");
+                Thread.Sleep(7000);
+                Send(logger, "  C\r\n");
             }) { IsBackground = true }.Start();
 
             PecWindow.Run(window =>
