@@ -4,9 +4,9 @@
 # MONO_IOMAP lets the library's backslash paths through.
 set -e
 cd "$(dirname "$0")"
-dotnet build 001_Diplomka/Pec.csproj
-dotnet build 002_DXDSAR/example/Example.csproj
-export MONO_IOMAP=all LD_PRELOAD="$PWD/001_Diplomka/bin/Debug/net48/libptyioctl.so"
+dotnet build Diplomka/Pec.csproj
+dotnet build DXDSAR/example/Example.csproj
+export MONO_IOMAP=all LD_PRELOAD="$PWD/Diplomka/bin/Debug/net48/libptyioctl.so"
 for project in tests/*/; do
     dotnet build "$project"
     xvfb-run -a dotnet test "$project" --no-build
