@@ -105,14 +105,14 @@ namespace DXDSAR
             // After rounding the rate is always one of the four constants, so one of these two
             // branches always sets the bits and channels.
             if( samplingRate <= _22050_HZ )
-            { this.waveFormat.BitsPerSample = 8; }
+            { this.waveFormat.BitsPerSample = _8_Bit; }
             else if( samplingRate >= _44100_HZ )
             { this.waveFormat.BitsPerSample = _16_Bit; }
 
             if( samplingRate <= _22050_HZ )
-            { this.waveFormat.Channels = 1; }
+            { this.waveFormat.Channels = _MONO; }
             else if( samplingRate >= _44100_HZ )
-            { this.waveFormat.Channels = 2; }
+            { this.waveFormat.Channels = _STEREO; }
 
             this.waveFormat.FormatTag = WaveFormatTag.Pcm;
 
@@ -218,7 +218,7 @@ namespace DXDSAR
             {
                 // Blocks until any notification point fires; all points share this one auto-reset
                 // event.
-                this.notifyEvent.WaitOne(-1, false);
+                this.notifyEvent.WaitOne(Timeout.Infinite, false);
                 this.RecordSoundData();
             } while( isRecording );
         }
@@ -257,8 +257,6 @@ namespace DXDSAR
             // Every chunk is appended whole, including the one read when recording stops, whatever
             // it holds.
             this.rawSoundData.Add(soundData);
-
-            soundData = null;
         }
 
         /// <summary>
