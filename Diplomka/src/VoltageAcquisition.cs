@@ -105,10 +105,10 @@ namespace Diplomka
                 default: { maxRange = 20.0; break; }
             }
 
-            double two_pow_16 = (double)(1 << 16);
-            double half_pow_16 = (double)(1 << 15);
+            double two_pow_16 = 1 << 16;
+            double half_pow_16 = 1 << 15;
             double multiplier = maxRange / two_pow_16;
-            return (((double)adcVal) - half_pow_16) * multiplier;
+            return (adcVal - half_pow_16) * multiplier;
         }
 
         public static bool stop()

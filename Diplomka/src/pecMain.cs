@@ -354,7 +354,7 @@ namespace Diplomka
                 double[] data = new double[10000];
                 uint dataNumber = 0;
                 VoltageAcquisition.getData(ref data, ref dataNumber);
-                for (int j = 0; j < (long)dataNumber; j += 2)
+                for (int j = 0; j < dataNumber; j += 2)
                 {
                     intVoltage = Math.Abs(data[j]);
                     intCurrent = Math.Abs(data[j + 1]);
