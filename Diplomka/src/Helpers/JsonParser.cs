@@ -24,8 +24,7 @@ namespace Diplomka.Helpers
             dynamic instance = new ExpandoObject();
             instance.username = login;
             instance.password = password;
-            String json = "";
-            json = JsonConvert.SerializeObject(instance);
+            String json = JsonConvert.SerializeObject(instance);
             HttpClient client = new HttpClient();
             var responseText = await client.PostAsync(url,  new StringContent(json, Encoding.UTF8, "application/json"));
             string resultContent = await responseText.Content.ReadAsStringAsync();
@@ -33,7 +32,7 @@ namespace Diplomka.Helpers
             {
               // The result is an untyped JSON token, so callers must know the response shape
               // themselves.
-              return JsonConvert.DeserializeObject(resultContent); ;
+              return JsonConvert.DeserializeObject(resultContent);
             }
             return null;
         }

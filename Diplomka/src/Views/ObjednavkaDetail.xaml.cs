@@ -49,7 +49,7 @@ namespace Diplomka.Views
             this.id = (int)e.Parameter ;
             
             this.hlavni.Text = "č. " + this.id;
-            obj = DatabaseContext.getDataJson((int)e.Parameter);
+            obj = DatabaseContext.getDataJson(this.id);
 
             this.DataContext = this.obj;
             int x = 0;
@@ -123,7 +123,7 @@ namespace Diplomka.Views
                 builder.Name = "" + this.id;
                 builder.TaskEntryPoint = typeof(BackgroundTask).FullName;
                 builder.SetTrigger(new LocationTrigger(LocationTriggerType.Geofence));          
-                BackgroundTaskRegistration task = builder.Register();
+                builder.Register();
 
 
 

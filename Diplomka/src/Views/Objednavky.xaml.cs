@@ -56,8 +56,7 @@ namespace Diplomka.Views
                 // from the server and stored locally.
                 if (DatabaseContext.getObjednavky(App.ridic.id).Count == 0)
                 {
-                    bool import;
-                    import = await importData();
+                    await importData();
                 }
                 else if (DatabaseContext.getNedoruceneObjednavky(App.ridic.id).Count == 0)
                 {
@@ -108,13 +107,12 @@ namespace Diplomka.Views
 
         private void listBoxobj_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            int id = 0;
             // SelectedIndex is -1 when the selection is cleared, and no navigation happens in that
             // case.
             if (listBoxobj.SelectedIndex != -1)
             {
                 ObjednavkaDataJson obj = (listBoxobj.SelectedItem as ObjednavkaDataJson);
-                this.Frame.Navigate(typeof(ObjednavkaDetail), id = obj.id);
+                this.Frame.Navigate(typeof(ObjednavkaDetail), obj.id);
             }
 
         }
@@ -139,10 +137,9 @@ namespace Diplomka.Views
 
         private async void homeAppbuton_click(object sender, RoutedEventArgs e)
         {
-            string sURL;
             // The ms-drive-to URI hands a fixed destination to the system's navigation app; the
             // coordinates use a dot as decimal separator.
-            sURL = "ms-drive-to:?destination.latitude=50.033948&" +
+            string sURL = "ms-drive-to:?destination.latitude=50.033948&" +
                    "destination.longitude=15.767531&destination.name=Univerzita Pardubice FEI";
             Uri path = new Uri(sURL);
             await Windows.System.Launcher.LaunchUriAsync(path);
