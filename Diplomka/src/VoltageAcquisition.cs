@@ -53,7 +53,7 @@ namespace Diplomka
             return true;
         }
 
-        public static void getData(ref double[] calculatedPower, ref uint countNewRows)
+        public static void getData(ref double[] calculatedVoltage, ref uint countNewRows)
         {
             uint maxRows = 5000;
             // The buffer has two values per row, one for each configured channel.
@@ -72,8 +72,8 @@ namespace Diplomka
             // channel 2.
             for (uint i=0; i<countNewRows; i+=2)//odd = channel 2; even = channel 1
             {
-                calculatedPower[i] = calcVotage(buffer[i], 0);
-                calculatedPower[1 + i] = calcVotage(buffer[1 + i], 0);
+                calculatedVoltage[i] = calcVotage(buffer[i], 0);
+                calculatedVoltage[1 + i] = calcVotage(buffer[1 + i], 0);
 
             }
         }
